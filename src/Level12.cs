@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Stars: star0 for full life, star1 for using feathers on enemies but never a fire feather, star2
+/// for finishing within 240 s.
+/// </summary>
+public class Level12 : LevelBase {
+	
+	
+	private StatisticLevelScript stat;
+	private GameLifeScript gameLife;
+	private Level levelHandler;
+
+	// Use this for initialization
+	void Start () {
+		base.Start();
+		stat = 	this.GetComponent<StatisticLevelScript>();
+		gameLife = GameObject.Find("/Level/3 - Foreground 2/GameLife").GetComponent<GameLifeScript>();
+		levelHandler = GameObject.Find("Level and Waves/Level").gameObject.GetComponent<Level>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		/// clear before specific time
+		/// specific mission
+		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
+		{
+			starManager.star1 = 1;
+		}
+
+		if(gameLife.life < 3)
+		{
+			starManager.star0 = -1;
+		}
+		if(stat.gameTime > 240)
+		{
+			starManager.star2 = -1;
+		}
+
+		/// TIDAK MENGGUNAKAN FIRE FEATHER
+		if(stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy >= 1)
+		{
+			starManager.star1 = -1;
+		}
+	}
+	
+	public override void lastCheck()
+	{
+		if(gameLife.life == 3)
+		{
+			starManager.star0 = 1;
+		}
+		/// CLEAR IN SPECIFIC TIME
+		if(stat.gameTime <= 240)
+		{
+			starManager.star2 = 1;
+		}
+		lastFailCheck();
+	}
+}

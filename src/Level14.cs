@@ -1,0 +1,65 @@
+using UnityEngine;
+
+/// <summary>
+/// Stars: star0 for full life, star1 for avoiding fire feathers, star2 for time.
+/// </summary>
+public class Level14 : LevelBase {
+	
+	private StatisticLevelScript stat;
+	private GameLifeScript gameLife;
+	private Level levelHandler;
+	// Use this for initialization
+	void Start () {
+		base.Start();
+		stat = 	this.GetComponent<StatisticLevelScript>();
+		gameLife = GameObject.Find("/Level/3 - Foreground 2/GameLife").GetComponent<GameLifeScript>();
+		levelHandler = GameObject.Find("Level and Waves/Level").gameObject.GetComponent<Level>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		/// clear before specific time
+		/// specific mission
+		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
+		{
+			starManager.star1 = 1;
+		}
+
+		if(gameLife.life < 3)
+		{
+			starManager.star0 = -1;
+		}
+		// During play star2 is revoked past 180 s, while lastCheck grants it up to 270 s; a
+		// revoked -1 may then be overwritten to 1 between those times.
+		if(stat.gameTime > 180)
+		{
+			starManager.star2 = -1;
+		}
+
+		/// TIDAK MENGGUNAKAN FIRE FEATHER
+		if(stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy >= 1)
+		{
+			// Placed after the grant so a fire feather on a bird or enemy always leaves star1 at
+			// -1.
+			starManager.star1 = -1;
+		}
+	}
+	
+	public override void lastCheck()
+	{
+		if(gameLife.life == 3)
+		{
+			starManager.star0 = 1;
+		}
+		/// USE FEATHER
+		if(stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
+		{
+			starManager.star1 = 1;
+		}
+		if(stat.gameTime <= 270)
+		{
+			starManager.star2 = 1;
+		}
+		lastFailCheck();
+	}
+}

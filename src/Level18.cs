@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Stars: star0 for full life, star1 for a feather on an enemy or at least two bird 5, star2 for
+/// finishing within 240 s.
+/// </summary>
+public class Level18 : LevelBase {
+
+
+	private StatisticLevelScript stat;
+	private GameLifeScript gameLife;
+	private Level levelHandler;
+	// Use this for initialization
+	void Start () {
+		base.Start();
+		stat = 	this.GetComponent<StatisticLevelScript>();
+		gameLife = GameObject.Find("/Level/3 - Foreground 2/GameLife").GetComponent<GameLifeScript>();
+		levelHandler = GameObject.Find("Level and Waves/Level").gameObject.GetComponent<Level>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
+		{
+			starManager.star1 = 1;
+		}
+
+		if(gameLife.life < 3)
+		{
+			starManager.star0 = -1;
+		}
+		if(stat.gameTime > 240)
+		{
+			starManager.star2 = -1;
+		}
+		
+		// Both star1 conditions only grant, so either one alone earns the star.
+		if(stat.numbOfBird5 >= 2)
+		{
+			starManager.star1 = 1;
+		}
+	}
+	
+	public override void lastCheck()
+	{
+		if(gameLife.life == 3)
+		{
+			starManager.star0 = 1;
+		}
+		if(stat.numbOfBird5 >= 2)
+		{
+			starManager.star1 = 1;
+		}
+		if(stat.gameTime <= 240)
+		{
+			starManager.star2 = 1;
+		}
+		lastFailCheck();
+	}
+}

@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public abstract class LevelBase : MonoBehaviour {
+	protected StarManager starManager;
+	
+	// Use this for initialization
+	protected void Start ()
+	{
+		starManager = GetComponent<StarManager>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	public abstract void lastCheck();
+	
+	/// <summary>
+	/// Any star left at 0 when the level ends counts as failed.
+	/// </summary>
+	protected void lastFailCheck()
+	{
+		if(starManager.star0 == 0)
+		{
+			starManager.star0 = -1;
+		}
+		if(starManager.star1 == 0)
+		{
+			starManager.star1 = -1;
+		}
+		if(starManager.star2 == 0)
+		{
+			starManager.star2 = -1;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Parameterless condition callback returning true or false.
+/// </summary>
+public delegate bool Predicate ();
