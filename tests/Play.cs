@@ -1,0 +1,69 @@
+// Test helper: loads a scene of the example host from a clean world and plays host commands.
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+	public static class Play
+	{
+		static bool registered;
+
+		/// <summary>Starts SCENE with empty saved progress, as on a first launch.</summary>
+		public static void Fresh(string scene)
+		{
+			Environment.SetEnvironmentVariable("PLAYERPREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "defence-tests-prefs.txt"));
+			PlayerPrefs.DeleteAll();
+			Load(scene);
+		}
+
+		/// <summary>Starts SCENE keeping saved progress; statics the last run left behind are cleared.</summary>
+		public static void Load(string scene)
+		{
+			if (!registered) Example.Scenes.Register();
+			registered = true;
+			Engine.Reset();
+			QuitGameScript.isPanelOpen = false;
+			DragScript.isDragSomething = false;
+			DragScript.allowDrag = true;
+			PauseButtonScript.isPaused = false;
+			Engine.Load(scene);
+		}
+
+		public static void Do(params string[] commands) { foreach (string c in commands) Example.Host.Run(c); }
+		public static void Wait(float seconds) { Do("wait " + seconds.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
+
+		public static GameObject Find(string path) { return GameObject.Find(path); }
+
+		/// <summary>The object at a full path from its root, active or not.</summary>
+		public static GameObject Obj(string path)
+		{
+			string[] parts = path.Split('/', 2);
+			GameObject root = Engine.Roots().Find(r => r.name == parts[0]);
+			return parts.Length == 1 ? root : root.transform.FindChild(parts[1]).gameObject;
+		}
+		public static bool Shown(string path) { return Obj(path).activeSelf; }
+		public static T Get<T>(string path) where T : class { return GameObject.Find(path).GetComponent<T>(); }
+		public static string Sprite(string path) { SpriteRenderer r = Get<SpriteRenderer>(path); return r.sprite == null ? null : r.sprite.name; }
+		public static string Scene { get { return Application.loadedLevelName; } }
+
+		/// <summary>Objects under 2 - Foreground whose names start with PREFIX.</summary>
+		public static GameObject[] Field(string prefix)
+		{
+			Transform f = GameObject.Find("/Level/2 - Foreground").transform;
+			return Enumerable.Range(0, f.childCount).Select(f.GetChild).Where(t => t.name.StartsWith(prefix)).Select(t => t.gameObject).ToArray();
+		}
+
+		public static void NoExceptions() { Assert.Empty(Engine.Exceptions); }
+
+		/// <summary>Taps start and waits out the mission notice.</summary>
+		public static void StartLevel()
+		{
+			Do("wait 0.1", "tap 0 -1.5");
+			Wait(3.5f);
+		}
+	}
+}
