@@ -15,11 +15,12 @@ public class BirdScript : MonoBehaviour
 	
 	private StatisticLevelScript statistic;
 	
+	private string countedCombination;
+	
 	// Use this for initialization
 	void Start () 
 	{
 		source = GetComponent<AudioSource>();
-		// The counters are kept only for the base bird and single-element forms.
 		statistic = GameObject.Find("/Level and Waves").GetComponent<StatisticLevelScript>();
 		
 		circleTarget = transform.FindChild("circle").gameObject;
@@ -27,6 +28,7 @@ public class BirdScript : MonoBehaviour
 		
 		levelScript = GameObject.Find("Level and Waves/Level").GetComponent<Level>();
 		
+		countedCombination = combination;
 		if (statistic != null)
 		{
 			if (combination == string.Empty)
@@ -47,6 +49,26 @@ public class BirdScript : MonoBehaviour
 			else if (combination == "T")
 			{
 				statistic.numbOfBird3++;
+			}
+			
+			else if (combination == "FI" || combination == "IF")
+			{
+				statistic.numbOfBird4++;
+			}
+			
+			else if (combination == "IT" || combination == "TI")
+			{
+				statistic.numbOfBird5++;
+			}
+			
+			else if (combination == "FT" || combination == "TF")
+			{
+				statistic.numbOfBird6++;
+			}
+			
+			else if (combination.Length == 3)
+			{
+				statistic.numbOfBird7++;
 			}
 		}
 	}
@@ -165,7 +187,9 @@ public class BirdScript : MonoBehaviour
 	
 	void OnDestroy()
 	{
-		// Mirrors the counting in Start; combinations of two or three letters are not counted.
+		// Mirrors the counting in Start, for the form counted there even if an evolve has since
+		// added a letter.
+		string combination = countedCombination;
 		if (statistic != null)
 		{
 			if (combination == string.Empty)
@@ -186,6 +210,26 @@ public class BirdScript : MonoBehaviour
 			else if (combination == "T")
 			{
 				statistic.numbOfBird3--;
+			}
+			
+			else if (combination == "FI" || combination == "IF")
+			{
+				statistic.numbOfBird4--;
+			}
+			
+			else if (combination == "IT" || combination == "TI")
+			{
+				statistic.numbOfBird5--;
+			}
+			
+			else if (combination == "FT" || combination == "TF")
+			{
+				statistic.numbOfBird6--;
+			}
+			
+			else if (combination.Length == 3)
+			{
+				statistic.numbOfBird7--;
 			}
 		}
 	}

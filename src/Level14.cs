@@ -29,8 +29,6 @@ public class Level14 : LevelBase {
 		{
 			starManager.star0 = -1;
 		}
-		// During play star2 is revoked past 180 s, while lastCheck grants it up to 270 s; a
-		// revoked -1 may then be overwritten to 1 between those times.
 		if(stat.gameTime > 180)
 		{
 			starManager.star2 = -1;
@@ -56,7 +54,7 @@ public class Level14 : LevelBase {
 		{
 			starManager.star1 = 1;
 		}
-		if(stat.gameTime <= 270)
+		if(stat.gameTime <= 180)
 		{
 			starManager.star2 = 1;
 		}

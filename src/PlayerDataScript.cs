@@ -152,9 +152,10 @@ public class PlayerDataScript : MonoBehaviour {
         PlayerPrefs.SetString("star", strBoolStar);
         // Flushes to disk now so progress survives the app being killed.
         PlayerPrefs.Save();
+        CountStar();
     }
 	
-	private void CountStar()
+	private static void CountStar()
 	{
 		int jumlahBintang=0;
 		for(int i=0; i<NLEVEL; i++)

@@ -59,6 +59,27 @@ namespace Tests
 
 		public static void NoExceptions() { Assert.Empty(Engine.Exceptions); }
 
+		public const string UI = "Level/3 - Foreground 2/";
+
+		/// <summary>Gives element button BUTTON one feather and drags it from the button to (X, Y).</summary>
+		public static void Feather(int button, float x, float y)
+		{
+			Get<ElementButtonScript>("/" + UI + "ElementButton" + button).count++;
+			Do("drag " + (-3 + 1.5f * button) + " -4.3 " + x + " " + y);
+		}
+
+		/// <summary>Plays level 1-2 to its win: start, launch the top bird, wait for both waves to go.</summary>
+		public static void WinLevel12(bool fresh = true)
+		{
+			if (fresh) Fresh("level 1-2");
+			else Load("level 1-2");
+			StartLevel();
+			Do("drag -6.76 2.19 2 3");
+			Level level = Get<Level>("Level and Waves/Level");
+			for (int i = 0; i < 60 && !level.finish; i++) Wait(1);
+			Wait(0.1f);
+		}
+
 		/// <summary>Taps start and waits out the mission notice.</summary>
 		public static void StartLevel()
 		{
