@@ -168,6 +168,12 @@ public class BirdScript : MonoBehaviour
 						
 						DragScript.isDragSomething = false;
 					}
+					
+					else
+					{
+						// A refused feather takes its letter back, so the bird stays as it was.
+						combination = combination.Substring(0, combination.Length - feather.element.Length);
+					}
 				}
 			}
 		}

@@ -173,6 +173,7 @@ public class StatusScript : MonoBehaviour {
 		poisonEffect.SetActive(false);
 		magmaEffect.SetActive (false);
 		this.electricCore.GetComponent<PoisonChainScript> ().infectArea = false;
+		this.electricCore.GetComponent<MagmaChainScript> ().infectArea = false;
 		GetComponent<Animator> ().enabled = false;
 		GetComponent<SpriteRenderer> ().color = Color.white;
 

@@ -57,6 +57,12 @@ namespace Tests
 			return Enumerable.Range(0, f.childCount).Select(f.GetChild).Where(t => t.name.StartsWith(prefix)).Select(t => t.gameObject).ToArray();
 		}
 
+		public static void Near(Vector3 p, float x, float y)
+		{
+			Assert.Equal(x, p.x, 2);
+			Assert.Equal(y, p.y, 2);
+		}
+
 		public static void NoExceptions() { Assert.Empty(Engine.Exceptions); }
 
 		public const string UI = "Level/3 - Foreground 2/";
@@ -66,6 +72,21 @@ namespace Tests
 		{
 			Get<ElementButtonScript>("/" + UI + "ElementButton" + button).count++;
 			Do("drag " + (-3 + 1.5f * button) + " -4.3 " + x + " " + y);
+		}
+
+		/// <summary>Has the scene's EnemySummoner bring a mutant of KIND to (X, Y); returns its mutant_0.</summary>
+		public static GameObject Summon(int kind, float x, float y, int drop = -1)
+		{
+			Get<EnemySummoner>("/Level/2 - Foreground").SummonEnemy(kind, new Vector2(x, y), drop);
+			GameObject[] all = Field("Mutant");
+			return all[all.Length - 1].transform.FindChild("mutant_0").gameObject;
+		}
+
+		/// <summary>Launches the bird on the top tree slot to (2, -0.5); returns its dummy_flying_bird.</summary>
+		public static GameObject Launch()
+		{
+			Do("drag -6.76 2.19 2 3");
+			return Field("FlyingBird")[0].transform.FindChild("dummy_flying_bird").gameObject;
 		}
 
 		/// <summary>Plays level 1-2 to its win: start, launch the top bird, wait for both waves to go.</summary>
