@@ -140,7 +140,7 @@ namespace Example
 			for (int i = 1; i <= 5; i++)
 			{
 				string s = "Stages/Stage" + i;
-				stages.Add(O(s, (i - 3) * 6, 0));
+				stages.Add(O(s, (i - 3) * 3.69f, 0));
 				O(s + "/image", 0, 0, -1).Pic("stage " + i, 4, 3).Box(4, 3).Sound().With<ButtonScript>(b =>
 				{
 					b.sceneName = "level " + i;

@@ -74,9 +74,9 @@ public class StageScrollScript : MonoBehaviour {
 		if (beginAccel) {
 			// The click-disable timer holds at 0.1 while gliding and counts down only at rest.
 			timerForDisableClick = 0.1f;
-			// The glide ends once speed is under 0.1, after one last step. Speed shrinks by 0.8
-			// per frame: 1.0, 0.8, 0.64…
-			if (speed.x < 0.1f) {
+			// The glide ends once the size of the speed is under 0.1, after one last step. Speed
+			// shrinks by 0.8 per frame: 1.0, 0.8, 0.64…
+			if (Mathf.Abs(speed.x) < 0.1f) {
 				
 				beginAccel = false;
 			}
