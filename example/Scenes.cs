@@ -44,7 +44,8 @@ namespace Example
 
 		static GameObject G(string path) { return made.TryGetValue(path, out GameObject go) ? go : O(path); }
 
-		static Transform Prefab(string path) { return Engine.Prefab(G(path)).transform; }
+		static Transform Prefab(string path) { return Prefab(G(path)); }
+		static Transform Prefab(GameObject go) { return Engine.Prefab(go).transform; }
 
 		static GameObject With<T>(this GameObject go, Action<T> set = null) where T : Component
 		{
@@ -262,7 +263,7 @@ namespace Example
 				O("dark", 0, 0, -20).Pic("dark", 17, 10).With<SpriteRenderer>(r => r.enabled = false);
 				string[] prompts = { "drag bird to arena", "move closer", "notice wave bar", "dont let them in", "collect feather", "tap feather", "reload bird", "tap bird feather" };
 				var t = new Transform[8];
-				for (int i = 0; i < 8; i++) t[i] = Prefab(O(prompts[i]).Pic(prompts[i], 4, 1).name);
+				for (int i = 0; i < 8; i++) t[i] = Prefab(O(prompts[i]).Pic(prompts[i], 4, 1));
 				G("Scripts").With<Tutorial1Script>(s =>
 				{
 					s.isTutorial = true;
@@ -392,16 +393,16 @@ namespace Example
 		static LevelParts LevelPrefabs()
 		{
 			var p = new LevelParts();
-			GameObject bar = Prefab(O("ammo bar").Pic("ammo bar", 0.12f, 0.2f).name).gameObject;
-			GameObject attention = Prefab(O("attention").Pic("attention", 0.3f, 0.3f).name).gameObject;
-			p.waveFlag = Prefab(O("wave flag").Pic("wave flag", 0.3f, 0.5f).name);
+			GameObject bar = Prefab(O("ammo bar").Pic("ammo bar", 0.12f, 0.2f)).gameObject;
+			GameObject attention = Prefab(O("attention").Pic("attention", 0.3f, 0.3f)).gameObject;
+			p.waveFlag = Prefab(O("wave flag").Pic("wave flag", 0.3f, 0.5f));
 			var shots = new Transform[7];
 			for (int i = 0; i < 7; i++)
 			{
 				string name = "shot " + i;
 				string effect = effects[i];
 				shots[i] = Prefab(O(name).Pic(name, 0.3f, 0.3f).Box(0.3f, 0.3f).With<ShotScript>(s => s.effect = effect)
-					.With<MovementScript>(m => m.speed = new Vector2(3, 3)).With<ShotRotateScript>().name);
+					.With<MovementScript>(m => m.speed = new Vector2(3, 3)).With<ShotRotateScript>());
 			}
 			O("laser line").With<LineRenderer>().With<LaserLineScript>(l => l.doDamage = true);
 			O("laser line/shoot").Pic("laser spark");
@@ -436,9 +437,9 @@ namespace Example
 				O(f + "/aoe/area_of_effect").Pic("area of effect", 8, 6).Box(8, 6).With<EnemyDetector>();
 				p.flying[i] = Prefab(f);
 			}
-			Transform dead = Prefab(O("dead mutant").Pic("dead mutant").With<LifetimeScript>(l => l.lifeTime = 0.5f).name);
-			Transform cloning = Prefab(O("cloning").Pic("cloning").With<Animator>(a => a.clip = new AnimationClip("cloning", 1)).With<CloningProcessScript>().name);
-			p.thunder = Prefab(O("thunder").With<ChainScript>().name);
+			Transform dead = Prefab(O("dead mutant").Pic("dead mutant").With<LifetimeScript>(l => l.lifeTime = 0.5f));
+			Transform cloning = Prefab(O("cloning").Pic("cloning").With<Animator>(a => a.clip = new AnimationClip("cloning", 1)).With<CloningProcessScript>());
+			p.thunder = Prefab(O("thunder").With<ChainScript>());
 			O("thunder/bolt").Pic("bolt", 6, 0.5f);
 			p.mutants = new[] { Mutant(0, 3, false, dead, 1, p.thunder), Mutant(1, 3, true, dead, 1, p.thunder), Mutant(2, 3, false, cloning, 1, p.thunder),
 				Mutant(3, 6, false, dead, 1.2f, p.thunder), Mutant(4, 3, false, dead, 1, p.thunder), Mutant(5, 1, false, dead, 0.6f, p.thunder) };
@@ -446,15 +447,15 @@ namespace Example
 			{
 				string e = "FIT".Substring(i, 1), u = "uncollected_feather_" + i;
 				p.uncollected[i] = Prefab(O(u).Pic("feather " + e).Box(0.7f, 0.7f).With<UncollectedFeatherScript>(s => s.element = e)
-					.With<MovementScript>(m => { m.speed = new Vector2(1.5f, 1.5f); m.direction = Vector2.zero; }).name);
+					.With<MovementScript>(m => { m.speed = new Vector2(1.5f, 1.5f); m.direction = Vector2.zero; }));
 				int k = i;
 				p.feathers[i] = Prefab(O("feather " + e).Pic("feather " + e).Box(0.6f, 0.6f).With<DragScript>()
-					.With<FeatherScript>(s => { s.element = e; s.uncollectedFeather = p.uncollected[k]; }).name);
+					.With<FeatherScript>(s => { s.element = e; s.uncollectedFeather = p.uncollected[k]; }));
 			}
-			Transform fire = Prefab(O("fire").Pic("fire", 0.6f, 0.6f).Box(0.6f, 0.6f).With<BurningEffectScript>(b => { b.time = 3; b.dot = 1; }).name);
-			p.fireLine = Prefab(O("fire line").With<FireLineScript>(f => f.firePrefab = fire).name);
-			Transform ice = Prefab(O("ice").Pic("ice", 0.5f, 0.5f).Box(0.5f, 0.5f).With<FrozeScript>(f => f.factor = 0.5f).name);
-			p.iceLine = Prefab(O("ice line").With<IceLineScript>(l => l.icePrefab = ice).name);
+			Transform fire = Prefab(O("fire").Pic("fire", 0.6f, 0.6f).Box(0.6f, 0.6f).With<BurningEffectScript>(b => { b.time = 3; b.dot = 1; }));
+			p.fireLine = Prefab(O("fire line").With<FireLineScript>(f => f.firePrefab = fire));
+			Transform ice = Prefab(O("ice").Pic("ice", 0.5f, 0.5f).Box(0.5f, 0.5f).With<FrozeScript>(f => f.factor = 0.5f));
+			p.iceLine = Prefab(O("ice line").With<IceLineScript>(l => l.icePrefab = ice));
 			return p;
 		}
 
