@@ -37,10 +37,8 @@ namespace UnityEngine
 		}
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			foreach (GameObject go in Engine.SceneObjects(true))
-				foreach (Component c in go.components)
-					if (c is T t) return t;
-			return null;
+			List<T> found = Engine.Components<T>();
+			return found.Count > 0 ? found[0] : null;
 		}
 	}
 
@@ -124,7 +122,7 @@ namespace UnityEngine
 		{
 			bool anchored = path.StartsWith("/");
 			string[] parts = path.TrimStart('/').Split('/');
-			IEnumerable<GameObject> starts = anchored ? Engine.roots.FindAll(r => r.active && !r.prefab) : Engine.SceneObjects(true);
+			IEnumerable<GameObject> starts = anchored ? Engine.roots.FindAll(r => r.active && !r.prefab) : Engine.SceneObjects();
 			foreach (GameObject start in starts)
 			{
 				if (start.name != parts[0]) continue;

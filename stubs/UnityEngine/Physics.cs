@@ -45,11 +45,7 @@ namespace UnityEngine
 
 		static List<Collider2D> Colliders()
 		{
-			var list = new List<Collider2D>();
-			foreach (GameObject go in Engine.SceneObjects(true))
-				foreach (Component c in go.components)
-					if (c is Collider2D col && col.enabled) list.Add(col);
-			return list;
+			return Engine.Components<Collider2D>().FindAll(c => c.enabled);
 		}
 
 		static RaycastHit2D[] Sorted(List<Collider2D> hits)
