@@ -15,7 +15,7 @@ namespace Example
 			Add("menu", Menu);
 			Add("loading", () => { Camera(); O("loader").With<LoadingScreenScript>(); });
 			Add("stages", Stages);
-			for (int s = 1; s <= 5; s++) { int stage = s; Add("level " + s, () => LevelSelect(stage)); }
+			for (int s = 1; s <= 3; s++) { int stage = s; Add("level " + s, () => LevelSelect(stage)); }
 			for (int s = 1; s <= 2; s++)
 				for (int l = 1; l <= 10; l++) { int level = (s - 1) * 10 + l; Add("level " + s + "-" + l, () => Level(level, false)); }
 			Add("endless", () => Level(0, true));
@@ -138,10 +138,10 @@ namespace Example
 		{
 			Camera();
 			var stages = new List<GameObject>();
-			for (int i = 1; i <= 5; i++)
+			for (int i = 1; i <= 4; i++)
 			{
 				string s = "Stages/Stage" + i;
-				stages.Add(O(s, (i - 3) * 3.69f, 0));
+				stages.Add(O(s, (i - 2) * 6, 0));
 				O(s + "/image", 0, 0, -1).Pic("stage " + i, 4, 3).Box(4, 3).Sound().With<ButtonScript>(b =>
 				{
 					b.sceneName = "level " + i;
@@ -156,7 +156,7 @@ namespace Example
 			G("Stages").With<StageUnlockerScript>(u => u.stages = stages.ToArray()).With<StageScrollScript>(r =>
 			{
 				r.stages = new List<GameObject>(stages);
-				r.stageNums = new List<int> { 1, 2, 3, 4, 5 };
+				r.stageNums = new List<int> { 1, 2, 3, 4 };
 			});
 			O("stars/star", 7, 4.3f).Text();
 			G("stars").With<CountStageStarScript>();

@@ -126,7 +126,7 @@ namespace Tests
 			PlayerPrefs.SetString("star", "000111" + new string('0', 147));
 			Load("stages");
 			Do("wait 0.1");
-			Assert.Equal(new[] { true, true, true, false, false }, new[] { Open(1), Open(2), Open(3), Open(4), Open(5) });
+			Assert.Equal(new[] { true, true, true, false }, new[] { Open(1), Open(2), Open(3), Open(4) });
 			Assert.Equal("3", Get<TextMesh>("stars/star").text);
 			NoExceptions();
 		}
@@ -137,13 +137,16 @@ namespace Tests
 			Fresh("stages");
 			Do("wait 0.1");
 			StageScrollScript scroll = Get<StageScrollScript>("/Stages");
-			foreach (var (drag, middle) in new[] { ("drag 0 0 -6 0", 5), ("drag 0 0 9 0", 4) })
+			foreach (var (drag, middle) in new[] { ("drag 0 0 -6 0", 3), ("drag 0 0 -5 0", 4), ("drag 0 0 -6.5 0", 1), ("drag 0 0 9 0", 3) })
 			{
 				int before = Engine.Log.Count;
 				Do(drag, "wait 2");
 				Assert.True(Engine.Log.Skip(before).Count(l => l.StartsWith("stage 4a")) >= 3);
-				Assert.Equal(middle, scroll.stageNums[2]);
-				Assert.Equal(0, scroll.stages[2].transform.position.x, 2);
+				for (int i = 0; i < 2; i++, Do("wait 1"))
+				{
+					Assert.Equal(middle, scroll.stageNums[1]);
+					Assert.Equal(0, Obj("Stages/Stage" + middle).transform.position.x, 2);
+				}
 			}
 			Assert.Contains("LeftWrap", Engine.Log);
 			Assert.Contains("RightWrap", Engine.Log);
