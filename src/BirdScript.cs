@@ -251,11 +251,6 @@ public class BirdScript : MonoBehaviour
 		
 		Debug.Log("Triggered1 " + combination);
 		
-		if (statistic != null)
-		{
-			statistic.fireFeatherUsedToBird++;
-		}
-		
 		transform.parent.GetComponent<EvolutionScript>().combination = combination;
 		
 		// EvolvedTo values: F 1, I 2, T 3, FI 4, IT 5, FT 6, all three 7.
@@ -285,6 +280,11 @@ public class BirdScript : MonoBehaviour
 			return false;
 		}
 		
+		if (statistic != null)
+		{
+			statistic.fireFeatherUsedToBird++;
+		}
+		
 		return true;
 	}
 	
@@ -293,11 +293,6 @@ public class BirdScript : MonoBehaviour
 		if (combination.Length > 3 || ((combination.Length == 3 && levelScript.level < 11) || (combination.Length == 2 && levelScript.level < 6)))
 		{
 			return false;
-		}
-		
-		if (statistic != null)
-		{
-			statistic.iceFeatherUsedToBird++;
 		}
 		
 		transform.parent.GetComponent<EvolutionScript>().combination = combination;
@@ -327,6 +322,11 @@ public class BirdScript : MonoBehaviour
 			return false;
 		}
 		
+		if (statistic != null)
+		{
+			statistic.iceFeatherUsedToBird++;
+		}
+		
 		return true;
 	}
 	
@@ -335,11 +335,6 @@ public class BirdScript : MonoBehaviour
 		if (combination.Length > 3 || ((combination.Length == 3 && levelScript.level < 11) || (combination.Length == 2 && levelScript.level < 6)))
 		{
 			return false;
-		}
-		
-		if (statistic != null)
-		{
-			statistic.thunderFeatherUsedToBird++;
 		}
 		
 		transform.parent.GetComponent<EvolutionScript>().combination = combination;
@@ -367,6 +362,11 @@ public class BirdScript : MonoBehaviour
 		else
 		{
 			return false;
+		}
+		
+		if (statistic != null)
+		{
+			statistic.thunderFeatherUsedToBird++;
 		}
 		
 		return true;

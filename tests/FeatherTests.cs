@@ -96,6 +96,25 @@ namespace Tests
 			Assert.Equal("FlyingBird4(Clone)", Bird());
 			NoExceptions();
 		}
+
+		[Fact]
+		public void ARefusedFeatherIsNotCountedAsUsedSoLevel7KeepsItsStar()
+		{
+			Fresh("level 1-7");
+			StartLevel();
+			Launch();
+			foreach (int button in new[] { 0, 0, 1 })
+			{
+				Feather(button, 2, -0.5f);
+				Wait(1.5f);
+			}
+			Level level = Get<Level>("Level and Waves/Level");
+			for (int i = 0; i < 120 && !level.finish; i++) Wait(1);
+			Wait(0.1f);
+			Assert.Equal(2, Get<StatisticLevelScript>("/Level and Waves").featherUsedToBird);
+			Assert.Equal("star", Obj(UI + "WinLosePanel/star2").GetComponent<SpriteRenderer>().sprite.name);
+			NoExceptions();
+		}
 	}
 
 	public class SkyAttackTests
