@@ -328,20 +328,22 @@ namespace Example
 
 			var waves = new List<GameObject>();
 			if (endless)
-				waves.Add(Wave("Level and Waves/Wave1", true, new[] { 2, 2 }, new[] { 0, 0, 1, 0 }, new[] { -2, -1, -2, -1 },
+				waves.Add(Wave("Level and Waves/Wave1", true, new[] { 2, 2 }, new[] { 0, 0, 1, 0 }, new[] { -2, -1, 2, -1 },
 					new[] { new Vector2(99, 99), new Vector2(99, 99), new Vector2(99, 99), new Vector2(99, 99) }, new[] { p.tree[0] }));
 			else if (level == 1)
 			{
 				waves.Add(Wave("Level and Waves/Wave1", false, new[] { 1 }, new[] { 0 }, new[] { 2 }, new[] { new Vector2(9, -1) }, new Transform[0]));
-				waves.Add(Wave("Level and Waves/Wave2", false, new[] { 3 }, new[] { 0, 0, 0 }, new[] { 0, 0, -1 },
-					new[] { new Vector2(9, 0), new Vector2(9.5f, -1.5f), new Vector2(10, -3) }, new Transform[0]));
+				waves.Add(Wave("Level and Waves/Wave2", false, new[] { 3, 2 }, new[] { 0, 0, 0, 0, 0 }, new[] { 0, 0, -1, -1, -1 },
+					new[] { new Vector2(9, 0), new Vector2(9.5f, -1.5f), new Vector2(10, -3), new Vector2(9, -0.75f), new Vector2(9.5f, -2.25f) }, new Transform[0]));
 			}
 			else
 			{
-				waves.Add(Wave("Level and Waves/Wave1", false, new[] { 2 }, new[] { 0, 0 }, new[] { -2, -1 },
-					new[] { new Vector2(9, -1), new Vector2(9.5f, -2.5f) }, new[] { p.tree[0] }));
-				waves.Add(Wave("Level and Waves/Wave2", false, new[] { 1, 2 }, new[] { level >= 3 ? 1 : 0, 0, level >= 4 ? 2 : 0 }, new[] { -1, -2, -1 },
-					new[] { new Vector2(9, 0), new Vector2(9, -1.5f), new Vector2(9.5f, -3) }, new Transform[0]));
+				// Feathers of each element twice, and twelve mutants after the first wave's drops.
+				var at = new[] { new Vector2(9, 0), new Vector2(9, -1.5f), new Vector2(9.5f, -3), new Vector2(9, -0.75f), new Vector2(9.5f, -2.25f), new Vector2(10, -1.5f) };
+				waves.Add(Wave("Level and Waves/Wave1", false, new[] { 3 }, new[] { 0, 0, 0 }, new[] { 0, 1, 2 },
+					new[] { new Vector2(9, -1), new Vector2(9.5f, -2.5f), new Vector2(10, 0) }, new[] { p.tree[0] }));
+				waves.Add(Wave("Level and Waves/Wave2", false, new[] { 3, 3 }, new[] { level >= 3 ? 1 : 0, 0, 0, 0, 0, level >= 4 ? 2 : 0 }, new[] { 0, 1, 2, -1, -1, -1 }, at, new Transform[0]));
+				waves.Add(Wave("Level and Waves/Wave3", false, new[] { 3, 3 }, new[] { 0, 0, 0, 0, 0, 0 }, new[] { -1, -1, -1, -1, -1, -1 }, at, new Transform[0]));
 			}
 			G("Level and Waves").With<StatisticLevelScript>().With<StarManager>(s =>
 			{

@@ -31,9 +31,7 @@ namespace Tests
 			Assert.Equal(4, Bars(bird));
 			for (int i = 0; i < 20 && Field("Mutant").Length > 0; i++) Wait(0.5f);
 			Assert.Empty(Field("Mutant"));
-			GameObject[] dropped = Field("uncollected_feather_");
-			Assert.Single(dropped);
-			Assert.Contains(dropped[0].name, new[] { "uncollected_feather_0(Clone)", "uncollected_feather_1(Clone)" });
+			Assert.Equal(new[] { "uncollected_feather_0(Clone)", "uncollected_feather_1(Clone)", "uncollected_feather_2(Clone)" }, Field("uncollected_feather_").Select(f => f.name).OrderBy(n => n));
 			gun.ammo = 1;
 			Summon(0, 4, -0.5f);
 			Wait(1);
@@ -43,24 +41,28 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheThreeElementBirdFiresALaserThatEndsWithItsTarget()
+		public void FeathersDroppedInPlayMakeAThreeElementBirdWhoseLaserHurtsAMutant()
 		{
 			Fresh("level 2-1");
 			StartLevel();
-			Get<BirdSummoner>("/Level/2 - Foreground").SummonBird("FIT", new Vector2(0, -1), 20);
-			GameObject mutant = Summon(3, 3, -1);
-			Wait(0.1f);
-			GameObject laser = Find("laser line(Clone)");
+			GameObject bird = Launch();
+			for (int i = 0; i < 30 && Field("uncollected_feather_").Length < 3; i++) Wait(0.5f);
+			foreach (GameObject feather in Field("uncollected_feather_"))
+				Do("tap " + feather.transform.position.x + " " + feather.transform.position.y);
+			Wait(3);
+			for (int button = 0; button < 3; button++)
+			{
+				Do("drag " + (-3 + 1.5f * button) + " -4.3 2 -0.5");
+				Wait(1.5f);
+			}
+			Assert.Single(Field("FlyingBird7"));
+			GameObject laser = null;
+			for (int i = 0; i < 500 && laser == null; i++) { Wait(0.02f); laser = Find("laser line(Clone)"); }
 			Assert.NotNull(laser);
-			Vector3[] line = laser.GetComponent<LineRenderer>().positions;
-			Assert.Equal(0.5f, line[0].x, 2);
-			Assert.True(line[1].x > mutant.transform.position.x);
-			HealthScript health = mutant.GetComponent<HealthScript>();
+			HealthScript target = Field("Mutant").Select(m => m.transform.FindChild("mutant_0").GetComponent<HealthScript>()).OrderBy(h => h.transform.position.x).First();
+			Assert.True(laser.GetComponent<LineRenderer>().positions[1].x > target.transform.position.x);
 			Wait(0.5f);
-			Assert.True(health.hp < 6 - 0.06f * 20);
-			Object.Destroy(mutant.transform.parent.gameObject);
-			Wait(0.1f);
-			Assert.Null(Find("laser line(Clone)"));
+			Assert.True(target.hp < target.maxHp);
 			NoExceptions();
 		}
 

@@ -103,16 +103,32 @@ namespace Tests
 			Fresh("level 1-7");
 			StartLevel();
 			Launch();
-			foreach (int button in new[] { 0, 0, 1 })
+			Do("drag -6.76 0.73 0 1");
+			foreach (float y in new[] { -0.5f, -0.5f, -2.5f })
 			{
-				Feather(button, 2, -0.5f);
+				Feather(0, y + 2.5f, y);
 				Wait(1.5f);
 			}
+			Assert.Equal(2, Get<StatisticLevelScript>("/Level and Waves").featherUsedToBird);
+			Do("drag -6.76 2.19 4 4.5");
+			// Holds the field with the three birds, perching each that runs dry until it is full again.
+			float[] slots = { 2.19f, 0.73f, -1.44f, -3.09f };
 			Level level = Get<Level>("Level and Waves/Level");
-			for (int i = 0; i < 120 && !level.finish; i++) Wait(1);
+			for (int i = 0; i < 240 && !level.finish; i++)
+			{
+				Wait(0.5f);
+				foreach (GameObject bird in Field("FlyingBird"))
+				{
+					Vector3 at = bird.transform.position;
+					if (bird.transform.FindChild("dummy_flying_bird").GetComponent<ShootingScript>().ammo > 0) continue;
+					int free = System.Array.IndexOf(Get<TreeBirdPositionScript>("/Scripts").isi, false);
+					Do("drag " + at.x + " " + at.y + " -6.76 0", "wait 10", "drag -6.76 " + slots[free] + " " + at.x + " " + (at.y + 3.5f));
+				}
+			}
 			Wait(0.1f);
 			Assert.Equal(2, Get<StatisticLevelScript>("/Level and Waves").featherUsedToBird);
-			Assert.Equal("star", Obj(UI + "WinLosePanel/star2").GetComponent<SpriteRenderer>().sprite.name);
+			Assert.Equal("win", Sprite("/" + UI + "WinLosePanel/result"));
+			Assert.Equal("star", Sprite("/" + UI + "WinLosePanel/star2"));
 			NoExceptions();
 		}
 	}

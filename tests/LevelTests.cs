@@ -19,15 +19,17 @@ namespace Tests
 			Assert.True(Shown(UI + "notification/mission"));
 			Wait(3.5f);
 			Assert.False(Shown(UI + "notification/mission"));
-			Assert.Equal(2, Field("Mutant0Enemy").Length);
-			Do("drag -6.76 2.19 2 3");
-			Assert.Single(Field("FlyingBird0"));
+			Assert.Equal(3, Field("Mutant0Enemy").Length);
+			Do(Level12Play);
+			Wait(1.5f);
+			Assert.Equal(2, Field("FlyingBird1").Length);
 			Level level = Get<Level>("Level and Waves/Level");
 			for (int i = 0; i < 60 && !level.finish; i++) Wait(1);
 			Assert.True(level.finish);
 			Assert.Empty(Field("Mutant"));
 			Wait(0.1f);
 			Assert.Equal("win", Sprite("/" + UI + "WinLosePanel/result"));
+			for (int i = 0; i < 3; i++) Assert.Equal("star", Sprite("/" + UI + "WinLosePanel/star" + i));
 			NoExceptions();
 		}
 	}
@@ -40,10 +42,10 @@ namespace Tests
 			Fresh("level 1-2");
 			StartLevel();
 			GameLifeScript life = Get<GameLifeScript>("/" + UI + "GameLife");
-			Wait(35);
-			Assert.Equal(1, life.life);
+			var lives = new System.Collections.Generic.List<int> { life.life };
+			for (int i = 0; i < 3000 && life.life > 0; i++) { Wait(0.02f); if (life.life != lives.Last()) lives.Add(life.life); }
+			Assert.Equal(new[] { 3, 2, 1, 0 }, lives);
 			Level level = Get<Level>("Level and Waves/Level");
-			for (int i = 0; i < 60 && life.life > 0; i++) Wait(1);
 			Wait(0.1f);
 			Assert.True(level.finish);
 			Assert.Equal("lose", Sprite("/" + UI + "WinLosePanel/result"));

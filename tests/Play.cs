@@ -89,13 +89,17 @@ namespace Tests
 			return Field("FlyingBird")[0].transform.FindChild("dummy_flying_bird").gameObject;
 		}
 
-		/// <summary>Plays level 1-2 to its win: start, launch the top bird, wait for both waves to go.</summary>
+		/// <summary>The README's level 1-2 play after the start: a bird made fire by the first wave's feather, a second by the next.</summary>
+		public static readonly string[] Level12Play = { "drag -6.76 2.19 2 3", "wait 10", "tap 5.63 -1", "wait 2", "drag -3 -4.3 2 -0.5",
+			"wait 8", "tap 5.69 0", "drag -6.76 2.19 0 1", "wait 1.5", "drag -3 -4.3 0 -2.5" };
+
+		/// <summary>Plays level 1-2 to its win as the README does, then waits for the waves to go.</summary>
 		public static void WinLevel12(bool fresh = true)
 		{
 			if (fresh) Fresh("level 1-2");
 			else Load("level 1-2");
 			StartLevel();
-			Do("drag -6.76 2.19 2 3");
+			Do(Level12Play);
 			Level level = Get<Level>("Level and Waves/Level");
 			for (int i = 0; i < 60 && !level.finish; i++) Wait(1);
 			Wait(0.1f);

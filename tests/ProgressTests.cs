@@ -70,7 +70,7 @@ namespace Tests
 			Assert.False(Shown("Levels/box4/btn_start"));
 			Load("stages");
 			Wait(0.1f);
-			Assert.Equal("1", Get<TextMesh>("stars/star").text);
+			Assert.Equal("3", Get<TextMesh>("stars/star").text);
 			NoExceptions();
 		}
 	}
@@ -82,7 +82,7 @@ namespace Tests
 		{
 			Fresh("menu");
 			PlayerPrefs.SetString("level", "011" + new string('0', 48));
-			PlayerPrefs.SetString("star", new string('0', 9) + new string('1', 29) + new string('0', 115));
+			PlayerPrefs.SetString("star", new string('0', 9) + new string('1', 27) + new string('0', 117));
 			WinLevel12(false);
 			Assert.Equal(30, PlayerDataScript.totalStar);
 			Assert.Equal(1, PlayerPrefs.GetInt("achievement4"));
@@ -94,7 +94,9 @@ namespace Tests
 		{
 			Fresh("level 1-1");
 			StartLevel();
-			Do("drag -6.76 2.19 2 3", "wait 6", "drag 2 -0.5 4 -0.5", "wait 2.5", "tap 0 2", "wait 2.5", "tap 0 2", "wait 7", "tap 6.25 -1");
+			Do("drag -6.76 2.19 2 3", "wait 6", "drag 2 -0.5 4 -0.5", "wait 2.5", "tap 0 2", "wait 2.5", "tap 0 2", "wait 7", "tap 6.25 -1", "wait 4", "tap 0 2", "wait 2.5", "tap 0 2", "wait 3");
+			Vector3 fire = Field("uncollected_feather_0")[0].transform.position;
+			Do("tap " + fire.x + " " + fire.y, "wait 3", "tap 0 2");
 			for (int i = 0; i < 30 && !Get<Level>("Level and Waves/Level").finish; i++) Wait(1);
 			Wait(1);
 			Assert.Equal(1, PlayerPrefs.GetInt("achievement0"));
@@ -138,6 +140,14 @@ namespace Tests
 			Do("tap 6.25 -1", "wait 2");
 			Assert.False(Prompt("collect feather"));
 			Assert.Equal(1, Get<ElementButtonScript>("/" + UI + "ElementButton2").count);
+			Wait(2);
+			Assert.True(Prompt("tap feather"));
+			Do("tap 0 2", "wait 2.5");
+			Assert.True(Prompt("reload bird"));
+			Do("tap 0 2", "wait 3");
+			Vector3 fire = Field("uncollected_feather_0")[0].transform.position;
+			Do("tap " + fire.x + " " + fire.y, "wait 3");
+			Assert.True(Prompt("tap bird feather"));
 			NoExceptions();
 		}
 	}
