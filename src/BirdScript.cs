@@ -91,12 +91,12 @@ public class BirdScript : MonoBehaviour
 		
 		if (transform.parent.position.y < -5.5f)
 		{
-			transform.parent.position = new Vector3(position.x, -5.5f, position.z);
+			transform.parent.position = new Vector3(transform.parent.position.x, -5.5f, position.z);
 		}
 		
 		if (transform.parent.position.y > 1f)
 		{
-			transform.parent.position = new Vector3(position.x, 1f, position.z);
+			transform.parent.position = new Vector3(transform.parent.position.x, 1f, position.z);
 		}
 	}
 	
@@ -251,8 +251,6 @@ public class BirdScript : MonoBehaviour
 		
 		Debug.Log("Triggered1 " + combination);
 		
-		transform.parent.GetComponent<EvolutionScript>().combination = combination;
-		
 		// EvolvedTo values: F 1, I 2, T 3, FI 4, IT 5, FT 6, all three 7.
 		if (combination == "F")
 		{
@@ -280,6 +278,8 @@ public class BirdScript : MonoBehaviour
 			return false;
 		}
 		
+		transform.parent.GetComponent<EvolutionScript>().combination = combination;
+		
 		if (statistic != null)
 		{
 			statistic.fireFeatherUsedToBird++;
@@ -294,8 +294,6 @@ public class BirdScript : MonoBehaviour
 		{
 			return false;
 		}
-		
-		transform.parent.GetComponent<EvolutionScript>().combination = combination;
 		
 		if (combination == "I")
 		{
@@ -322,6 +320,8 @@ public class BirdScript : MonoBehaviour
 			return false;
 		}
 		
+		transform.parent.GetComponent<EvolutionScript>().combination = combination;
+		
 		if (statistic != null)
 		{
 			statistic.iceFeatherUsedToBird++;
@@ -336,8 +336,6 @@ public class BirdScript : MonoBehaviour
 		{
 			return false;
 		}
-		
-		transform.parent.GetComponent<EvolutionScript>().combination = combination;
 		
 		if (combination == "T")
 		{
@@ -363,6 +361,8 @@ public class BirdScript : MonoBehaviour
 		{
 			return false;
 		}
+		
+		transform.parent.GetComponent<EvolutionScript>().combination = combination;
 		
 		if (statistic != null)
 		{

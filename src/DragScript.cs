@@ -74,6 +74,8 @@ public class DragScript : MonoBehaviour {
 	/// Clears the shared lock so destroying an object mid-drag does not block all further dragging.
 	/// </summary>
 	void OnDestroy () {
-		isDragSomething = false;
+		if (dragged) {
+			isDragSomething = false;
+		}
 	}
 }

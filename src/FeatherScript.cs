@@ -45,5 +45,8 @@ public class FeatherScript : MonoBehaviour {
 				Destroy(gameObject);
 			}
 		}
+		else {
+			time = 0;
+		}
 	}
 }

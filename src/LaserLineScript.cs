@@ -48,8 +48,8 @@ public class LaserLineScript : MonoBehaviour
 	{
 		time += Time.deltaTime;
 	
-		// The line lasts 2 seconds, or ends as soon as the target is gone.
-		if (time > 2.0f || target == null)
+		// The line lasts 2 seconds, or ends as soon as the target or its source is gone.
+		if (time > 2.0f || target == null || sourceLaser == null)
 		{
 			Destroy(gameObject);
 		}

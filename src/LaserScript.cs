@@ -55,8 +55,9 @@ public class LaserScript : MonoBehaviour
 			Vector2 s = new Vector2(souceLaser.transform.position.x, souceLaser.transform.position.y);
 			Vector2 t = new Vector2(target.transform.position.x, target.transform.position.y);
 			
-			Vector2 v1 = s;
-			Vector2 v2 = t;
+			// The angle of the source-to-target direction from the x axis.
+			Vector2 v1 = t - s;
+			Vector2 v2 = new Vector2(1, 0);
 			
 			// Vector2.Angle only returns 0 to 180 degrees.
 			float angle = Vector2.Angle(v1, v2);

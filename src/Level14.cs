@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Stars: star0 for full life, star1 for avoiding fire feathers, star2 for time.
+/// Stars: star0 for full life, star1 for using feathers on enemies but never a fire feather, star2
+/// for time.
 /// </summary>
 public class Level14 : LevelBase {
 	
@@ -50,7 +51,7 @@ public class Level14 : LevelBase {
 			starManager.star0 = 1;
 		}
 		/// USE FEATHER
-		if(stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
+		if(stat.fireFeatherUsedToEnemy + stat.iceFeatherUsedToEnemy + stat.thunderFeatherUsedToEnemy > 0 && stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
 		{
 			starManager.star1 = 1;
 		}

@@ -170,7 +170,7 @@ public class MutantScript : MonoBehaviour {
 		}
         // Death statistics count only mutants with no health left, using the status at the moment
         // of destruction.
-        if (hp.hp <= 0)
+        if (hp != null && hp.hp <= 0)
         {
             if (status.status == "onFire")
             {

@@ -97,7 +97,7 @@ public class PlayerDataScript : MonoBehaviour {
         string strBoolStar = PlayerPrefs.GetString("star");
 
         // Stars are stored three per level in order: index 7 is level 2, star 1.
-        for (int i = 0 ; i <= 150 ; i++ )
+        for (int i = 0 ; i <= 152 ; i++ )
         {
             int x = i / 3;
             int y = i % 3;
@@ -158,7 +158,7 @@ public class PlayerDataScript : MonoBehaviour {
 	private static void CountStar()
 	{
 		int jumlahBintang=0;
-		for(int i=0; i<NLEVEL; i++)
+		for(int i=0; i<=NLEVEL; i++)
 		{
 			for(int j=0; j<3; j++)
 			{

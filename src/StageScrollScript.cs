@@ -30,9 +30,6 @@ public class StageScrollScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update() {
-		if (Input.GetKeyDown(KeyCode.Escape)) {
-			Application.Quit();
-		}
 		if (Input.GetMouseButton(0) && !firstTouch) {
 			touchBegin = Input.mousePosition;
 			touchStart = Input.mousePosition;

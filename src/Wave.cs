@@ -50,9 +50,9 @@ public class Wave : MonoBehaviour {
 							y += step;
 						}
 						for(int i = 0; i < k; i++) {
-							// Random.Range on ints excludes k-1, so the last slot is swapped only
-							// when an earlier index picks it.
-							int j = Random.Range(i, k-1);
+							// Random.Range on ints excludes its max, so k lets any later slot be
+							// picked.
+							int j = Random.Range(i, k);
 							float temp = yPos[i];
 							yPos[i] = yPos[j];
 							yPos[j] = temp;
@@ -101,7 +101,7 @@ public class Wave : MonoBehaviour {
 							y += step;
 						}
 						for(int i = 0; i < k; i++) {
-							int j = Random.Range(i, k-1);
+							int j = Random.Range(i, k);
 							float temp = yPos[i];
 							yPos[i] = yPos[j];
 							yPos[j] = temp;

@@ -75,13 +75,18 @@ namespace Tests
 			var sprite = new GameObject("laser");
 			sprite.transform.parent = beam.transform;
 			sprite.AddComponent<SpriteRenderer>().sprite = new Sprite("laser", 0.5f, 0.1f);
+			beam.transform.position = new Vector3(1, 1, 0);
 			var target = new GameObject("target");
-			target.transform.position = new Vector3(3, 4, 0);
+			target.transform.position = new Vector3(4, 5, 0);
 			LaserScript script = beam.AddComponent<LaserScript>();
 			script.souceLaser = beam;
 			script.target = target;
 			Wait(0.1f);
 			Assert.Equal(2 * 5 / 0.5f, sprite.transform.localScale.x, 3);
+			Assert.Equal(53.13f, sprite.transform.rotation.eulerAngles.z, 2);
+			target.transform.position = new Vector3(4, -3, 0);
+			Wait(0.02f);
+			Assert.Equal(360 - 53.13f, sprite.transform.rotation.eulerAngles.z, 2);
 			Wait(0.3f);
 			Assert.True(beam == null);
 			NoExceptions();
@@ -131,6 +136,27 @@ namespace Tests
 			for (int i = 0; i < 4; i++) slots[i] = true;
 			Do("drag 2 -0.5 -6.7 -1");
 			Assert.Single(Field("FlyingBird"));
+			NoExceptions();
+		}
+
+		[Fact]
+		public void AFeatherTimingOutMidDragLeavesOtherBirdsWhereTheyAre()
+		{
+			Fresh("level 1-2");
+			StartLevel();
+			GameObject flying = Launch();
+			Feather(0, -3, 2);
+			void Pointer(float x, float y, bool pressed, int frames)
+			{
+				Input.SetPointer(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)), pressed);
+				Example.Host.Frames(frames);
+			}
+			Pointer(-6.76f, 0.73f, true, 1);
+			Pointer(2, -0.5f, true, 20);
+			Assert.Null(Find("feather F(Clone)"));
+			Pointer(4, -0.5f, true, 2);
+			Pointer(4, -0.5f, false, 2);
+			Near(flying.transform.position, 2, -0.5f);
 			NoExceptions();
 		}
 	}

@@ -85,11 +85,13 @@ namespace Tests
 			StartLevel();
 			Launch();
 			Feather(0, 2, -0.5f);
+			Feather(0, 2, -0.5f); // while the bird evolves
 			Wait(1.5f);
+			Assert.Equal("FlyingBird1(Clone)", Bird());
 			Feather(0, 2, -0.5f);
 			Wait(1.5f);
 			Assert.Equal("FlyingBird1(Clone)", Bird());
-			Assert.Equal(1, Get<ElementButtonScript>("/" + UI + "ElementButton0").count);
+			Assert.Equal(2, Get<ElementButtonScript>("/" + UI + "ElementButton0").count);
 			Assert.Equal("F", Field("FlyingBird")[0].transform.FindChild("dummy_flying_bird").GetComponent<BirdScript>().combination);
 			Feather(1, 2, -0.5f);
 			Wait(1.5f);

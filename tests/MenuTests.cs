@@ -150,6 +150,9 @@ namespace Tests
 			}
 			Assert.Contains("LeftWrap", Engine.Log);
 			Assert.Contains("RightWrap", Engine.Log);
+			Do("key escape", "wait 0.1");
+			Assert.False(Engine.QuitRequested);
+			Assert.Equal("menu", Scene);
 			NoExceptions();
 		}
 	}

@@ -35,6 +35,20 @@ namespace Tests
 			Assert.Equal(-1, Get<StarManager>("/Level and Waves").star2);
 		}
 
+		[Theory]
+		[InlineData("level 2-3")]
+		[InlineData("level 2-4")]
+		public void Level13And14WantAFeatherOnAMutantForTheirSecondStar(string level)
+		{
+			Fresh(level);
+			StartLevel();
+			Get<LevelBase>("/Level and Waves").lastCheck();
+			Assert.Equal(-1, Get<StarManager>("/Level and Waves").star1);
+			Get<StatisticLevelScript>("/Level and Waves").thunderFeatherUsedToEnemy++;
+			Get<LevelBase>("/Level and Waves").lastCheck();
+			Assert.Equal(1, Get<StarManager>("/Level and Waves").star1);
+		}
+
 		[Fact]
 		public void EvolvingToAFireThunderBirdFailsLevel15sStar()
 		{
