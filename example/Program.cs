@@ -59,7 +59,7 @@ namespace Example
 			for (int i = 0; i < count && !Engine.QuitRequested; i++) Engine.Step();
 		}
 
-		static void Pointer(float x, float y, bool pressed)
+		public static void Pointer(float x, float y, bool pressed)
 		{
 			Camera cam = Camera.main;
 			Vector3 screen = cam != null ? cam.WorldToScreenPoint(new Vector3(x, y, 0)) : new Vector3(x * 48 + 400, y * 48 + 240, 0);

@@ -148,7 +148,7 @@ namespace Tests
 			Feather(0, -3, 2);
 			void Pointer(float x, float y, bool pressed, int frames)
 			{
-				Input.SetPointer(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0)), pressed);
+				Example.Host.Pointer(x, y, pressed);
 				Example.Host.Frames(frames);
 			}
 			Pointer(-6.76f, 0.73f, true, 1);
