@@ -30,6 +30,9 @@ public class StageScrollScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update() {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
+			LoadingScript.Load("menu");
+		}
 		if (Input.GetMouseButton(0) && !firstTouch) {
 			touchBegin = Input.mousePosition;
 			touchStart = Input.mousePosition;
