@@ -53,7 +53,7 @@ public class Level13 : LevelBase {
 
 		/// USE FEATHER
 		/// USAGE
-		if(stat.fireFeatherUsedToEnemy + stat.iceFeatherUsedToEnemy + stat.thunderFeatherUsedToEnemy > 0 && stat.iceFeatherUsedToBird + stat.iceFeatherUsedToEnemy < 1)
+		if(stat.featherUsedToEnemy > 0 && stat.iceFeatherUsedToBird + stat.iceFeatherUsedToEnemy < 1)
 		{
 			starManager.star1 = 1;
 		}

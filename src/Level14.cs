@@ -51,7 +51,7 @@ public class Level14 : LevelBase {
 			starManager.star0 = 1;
 		}
 		/// USE FEATHER
-		if(stat.fireFeatherUsedToEnemy + stat.iceFeatherUsedToEnemy + stat.thunderFeatherUsedToEnemy > 0 && stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
+		if(stat.featherUsedToEnemy > 0 && stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
 		{
 			starManager.star1 = 1;
 		}
