@@ -27,15 +27,15 @@ public class Level1 : LevelBase {
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
 			// Once set, star1 stays; nothing in this class clears it.
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 120)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 
@@ -47,11 +47,11 @@ public class Level1 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		if(stat.gameTime <= 120)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -21,17 +21,17 @@ public class Level10 : LevelBase {
 		/// specific mission
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 300)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 
 		/// USE FEATHER
 		if(stat.fireFeatherUsedToEnemy + stat.iceFeatherUsedToEnemy + stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -39,20 +39,20 @@ public class Level10 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		/// CLEAR IN SPECIFIC TIME
-		if(starManager.star1 == 0)
+		if(starManager.star1 == StarManager.NOTFINISHED)
 		{
 			// A star still at 0 was never failed during play, so it is granted here; one already
 			// at -1 stays.
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		
 		/// MISSIONS
-		if(starManager.star2 == 0)
+		if(starManager.star2 == StarManager.NOTFINISHED)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -25,22 +25,22 @@ public class Level12 : LevelBase {
 		/// specific mission
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 240)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 
 		/// TIDAK MENGGUNAKAN FIRE FEATHER
 		if(stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy >= 1)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 	}
 	
@@ -48,12 +48,12 @@ public class Level12 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		/// CLEAR IN SPECIFIC TIME
 		if(stat.gameTime <= 240)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -24,23 +24,23 @@ public class Level13 : LevelBase {
 		/// USE FEATHER
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 210)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 		
 		// Runs after the feather grant, so any ice feather use, on a bird or enemy, overrides it
 		// with -1.
 		if(stat.iceFeatherUsedToBird + stat.iceFeatherUsedToEnemy >= 1)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 	}
 	
@@ -48,19 +48,19 @@ public class Level13 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 
 		/// USE FEATHER
 		/// USAGE
 		if(stat.featherUsedToEnemy > 0 && stat.iceFeatherUsedToBird + stat.iceFeatherUsedToEnemy < 1)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		/// TIME
 		if(stat.gameTime <= 210)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

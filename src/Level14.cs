@@ -23,16 +23,16 @@ public class Level14 : LevelBase {
 		/// specific mission
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 180)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 
 		/// TIDAK MENGGUNAKAN FIRE FEATHER
@@ -40,7 +40,7 @@ public class Level14 : LevelBase {
 		{
 			// Placed after the grant so a fire feather on a bird or enemy always leaves star1 at
 			// -1.
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 	}
 	
@@ -48,16 +48,16 @@ public class Level14 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		/// USE FEATHER
 		if(stat.featherUsedToEnemy > 0 && stat.fireFeatherUsedToBird + stat.fireFeatherUsedToEnemy < 1)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		if(stat.gameTime <= 180)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -22,22 +22,22 @@ public class Level15 : LevelBase {
 	void Update () {
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 240)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 		
 		// Comes after the feather grant, so having any bird 6 overrides it to -1.
 		if(stat.numbOfBird6 >= 1)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 	}
 	
@@ -45,16 +45,16 @@ public class Level15 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		// At the end star1 is granted whenever no bird 6 was used, whatever the feather use.
 		if(stat.numbOfBird6 < 1)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		if(stat.gameTime <= 240)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

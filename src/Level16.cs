@@ -21,22 +21,22 @@ public class Level16 : LevelBase {
 	void Update () {
 		if(stat.fireFeatherUsedToEnemy > 0 || stat.iceFeatherUsedToEnemy > 0 || stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		if(gameLife.life < 3)
     	{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 240)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 		
 		// Comes after the feather grant, so having any bird 7 overrides it to -1.
 		if(stat.numbOfBird7 >= 1)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 	}
 	
@@ -44,16 +44,16 @@ public class Level16 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		// At the end star1 is granted whenever no bird 7 was used, whatever the feather use.
 		if(stat.numbOfBird7 < 1)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		if(stat.gameTime <= 240)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -22,21 +22,21 @@ public class Level2 : LevelBase {
 	void Update () {
 		if(stat.fireFeatherUsedToBird > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 
 		/// KILL 10 Mutant BY FIRE FEATHER
 		if(stat.numbOfDeadByFire >= 10)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 
 		
 		/// GAme life = 3 100%
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 	}
 	
@@ -47,7 +47,7 @@ public class Level2 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -22,18 +22,18 @@ public class Level3 : LevelBase {
 		/// USE FEATHER
 		if(stat.iceFeatherUsedToBird > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		///Feather
 
 
 		if(stat.iceFeatherUsedToBird + stat.fireFeatherUsedToBird + stat.thunderFeatherUsedToBird >= 2)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 	}
 	
@@ -41,7 +41,7 @@ public class Level3 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

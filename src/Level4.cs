@@ -23,20 +23,20 @@ public class Level4 : LevelBase {
 		/// USE FEATHER
 		if(stat.thunderFeatherUsedToEnemy > 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		///Feather
 
 		/// KILL 10 Mutant BY THUNDER FEATHER
 		if(stat.numbOfDeadByThunder >= 10)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 
 		// CLEAR IN TIME
 		if(stat.gameTime > 180)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 	}
 	
@@ -45,7 +45,7 @@ public class Level4 : LevelBase {
 		/// CLEAR IN TIME
 		if(stat.gameTime <= 180)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

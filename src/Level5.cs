@@ -25,19 +25,19 @@ public class Level5 : LevelBase {
 		/// specific mission
 		if(stat.gameTime > 180)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		
 		/// USE FEATHER
 		if(stat.iceFeatherUsedToBird > 0)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 
 		/// GAme life = 3 100%
 		if(gameLife.life < 3)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -46,18 +46,18 @@ public class Level5 : LevelBase {
 		/// CLEAR IN SPECIFIC TIME
 		if(stat.gameTime <= 180)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		/// DONT USE FEATHER
 		if(stat.iceFeatherUsedToBird == 0)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		/// SURVIVE
 		if(gameLife.life == 3)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -24,17 +24,17 @@ public class Level6 : LevelBase {
 		/// specific mission
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 
 		/// USE FEATHER
 		if(stat.featherUsed > 3)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 210)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -42,19 +42,19 @@ public class Level6 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 
 		/// USE FEATHER
 		if(stat.featherUsed <= 3)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		
 		/// MISSIONS
 		if(stat.gameTime <= 210)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

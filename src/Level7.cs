@@ -25,16 +25,16 @@ public class Level7 : LevelBase {
 
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.gameTime > 210)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
 		// Three or more uses on birds revoke star2; two still keep it, matching the end check.
 		if(stat.featherUsedToBird > 2)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -42,18 +42,18 @@ public class Level7 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		/// CLEAR IN SPECIFIC TIME
 		if(stat.gameTime <= 210)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 		
 		/// USE FEATHER
 		if(stat.featherUsedToBird <= 2)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -20,19 +20,19 @@ public class Level8 : LevelBase {
 		/// KILL 10 Mutant BY FIRE FEATHER
 		if(stat.numbOfDeadByFire >= 10)
 		{
-			starManager.star1 = 1;
+			starManager.star1 = StarManager.SUCCESS;
 		}
 
 		/// GAme life = 3 100%
 		if(gameLife.life < 3)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
 
 		/// CLEAR IN SPECIFIC TIME
 		if(stat.gameTime > 300)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -41,13 +41,13 @@ public class Level8 : LevelBase {
 		/// GAme life = 3 100%
 		if(gameLife.life == 3)
 		{
-			starManager.star0 = 1;
+			starManager.star0 = StarManager.SUCCESS;
 		}
 		
 		/// CLEAR IN SPECIFIC TIME
 		if(stat.gameTime <= 300)
 		{
-			starManager.star2 = 1;
+			starManager.star2 = StarManager.SUCCESS;
 		}
 		lastFailCheck();
 	}

@@ -21,16 +21,16 @@ public class Level9 : LevelBase {
 		// afterwards.
 		if(stat.numbOfDeadByIce >= 12)
 		{
-			this.starManager.star1 = 1;
+			this.starManager.star1 = StarManager.SUCCESS;
 		}
 		// Dropping below 3 lives loses star 0 for good, even if life later returns to 3.
 		if(gameLife.life < 3)
 		{
-			this.starManager.star0 = -1;
+			this.starManager.star0 = StarManager.FAIL;
 		}
 		if(stat.numbOfBird3 > 0)
 		{
-			this.starManager.star2 = -1;
+			this.starManager.star2 = StarManager.FAIL;
 		}
 	}
 	
@@ -42,11 +42,11 @@ public class Level9 : LevelBase {
 	{
 		if(gameLife.life == 3)
 		{
-			this.starManager.star0 = 1;
+			this.starManager.star0 = StarManager.SUCCESS;
 		}
-		if(this.starManager.star2 == 0)
+		if(this.starManager.star2 == StarManager.NOTFINISHED)
 		{
-			this.starManager.star2 = 1;
+			this.starManager.star2 = StarManager.SUCCESS;
 		}
 		base.lastFailCheck();
 	}

@@ -21,17 +21,17 @@ public abstract class LevelBase : MonoBehaviour {
 	/// </summary>
 	protected void lastFailCheck()
 	{
-		if(starManager.star0 == 0)
+		if(starManager.star0 == StarManager.NOTFINISHED)
 		{
-			starManager.star0 = -1;
+			starManager.star0 = StarManager.FAIL;
 		}
-		if(starManager.star1 == 0)
+		if(starManager.star1 == StarManager.NOTFINISHED)
 		{
-			starManager.star1 = -1;
+			starManager.star1 = StarManager.FAIL;
 		}
-		if(starManager.star2 == 0)
+		if(starManager.star2 == StarManager.NOTFINISHED)
 		{
-			starManager.star2 = -1;
+			starManager.star2 = StarManager.FAIL;
 		}
 	}
 }

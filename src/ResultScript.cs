@@ -63,15 +63,15 @@ public class ResultScript : MonoBehaviour {
 			// needs a slot at level + 1.
 			PlayerDataScript.level[levelHandler.level + 1] = flag2;
 
-			if (starManager.star0 == 1) {
+			if (starManager.star0 == StarManager.SUCCESS) {
 				// Only earned stars are written, and only as true, so a star won on an earlier run
 				// is never cleared.
 				PlayerDataScript.star[levelHandler.level, 0] |= flag2;
 			}
-			if (starManager.star1 == 1) {
+			if (starManager.star1 == StarManager.SUCCESS) {
 				PlayerDataScript.star[levelHandler.level, 1] |= flag2;
 			}
-			if (starManager.star2 == 1) {
+			if (starManager.star2 == StarManager.SUCCESS) {
 				PlayerDataScript.star[levelHandler.level, 2] |= flag2;
 			}
 
