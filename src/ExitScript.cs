@@ -18,10 +18,9 @@ public class ExitScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool keycode = true;
 		// Escape toggles pause only while the level is running and the start panel is hidden.
 		if(Input.GetKeyDown(KeyCode.Escape)&&!finishHandler.finish&&!startPanelGO.activeSelf) {
-			PauseButtonScript.isPaused ^= keycode;
+			PauseButtonScript.isPaused = !PauseButtonScript.isPaused;
 			if (PauseButtonScript.isPaused) {
 				// A timeScale of 0 freezes Time.deltaTime-driven logic; dragging is blocked
 				// separately through the shared flag.

@@ -30,8 +30,7 @@ public class HealthScript : MonoBehaviour {
 			if (deadPrefab != null) {
 				Transform death = Instantiate(deadPrefab) as Transform;
 				death.parent = transform.parent.parent;
-				Vector3 animationOffSet = deadAnimationOffset;
-				death.position = transform.position + animationOffSet;
+				death.position = transform.position + deadAnimationOffset;
 				death.localScale = new Vector3(deadAnimationScalce*transform.parent.localScale.x, deadAnimationScalce*transform.parent.localScale.y, 1);
 			}
 

@@ -51,7 +51,6 @@ public class ResultScript : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update() {
-		bool flag2 = true;
 		// This is the win path: the level is finished with lives left. It unlocks the next level,
 		// records the earned stars, saves, then checks the achievements.
 		if (levelHandler.finish && gameLife.life > 0 && flag == false) {
@@ -59,20 +58,19 @@ public class ResultScript : MonoBehaviour {
 			DragScript.allowDrag = false;
 			levelX.lastCheck();
 
-			// flag2 is always true here, so this marks the next level unlocked. The level array
-			// needs a slot at level + 1.
-			PlayerDataScript.level[levelHandler.level + 1] = flag2;
+			// Marks the next level unlocked. The level array needs a slot at level + 1.
+			PlayerDataScript.level[levelHandler.level + 1] = true;
 
 			if (starManager.star0 == StarManager.SUCCESS) {
 				// Only earned stars are written, and only as true, so a star won on an earlier run
 				// is never cleared.
-				PlayerDataScript.star[levelHandler.level, 0] |= flag2;
+				PlayerDataScript.star[levelHandler.level, 0] = true;
 			}
 			if (starManager.star1 == StarManager.SUCCESS) {
-				PlayerDataScript.star[levelHandler.level, 1] |= flag2;
+				PlayerDataScript.star[levelHandler.level, 1] = true;
 			}
 			if (starManager.star2 == StarManager.SUCCESS) {
-				PlayerDataScript.star[levelHandler.level, 2] |= flag2;
+				PlayerDataScript.star[levelHandler.level, 2] = true;
 			}
 
 			PlayerDataScript.SaveData();
