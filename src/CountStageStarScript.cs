@@ -3,7 +3,7 @@ using UnityEngine;
 public class CountStageStarScript : MonoBehaviour {
 	
 	public int stage;
-	private int totalLevel = 50;
+	private int totalLevel = PlayerDataScript.NLEVEL;
 	
 	// Use this for initialization
 	void Start () {

@@ -8,7 +8,7 @@ public class ScreenAutoFit : MonoBehaviour
 	void Start () 
 	{
 		// Ratio of screen height to 480: a height of 960 gives 2.
-		float scale = (float)Screen.height / 480.0f;
+		float scale = Screen.height / 480.0f;
 		
 		float adjustment = Screen.width / 800.0f;
 		float scale2	 = adjustment - scale / adjustment;

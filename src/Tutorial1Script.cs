@@ -154,7 +154,7 @@ public class Tutorial1Script : MonoBehaviour {
 			//First content
 			darkScreen.GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find("Level and Waves/Level").GetComponent<Level>().enabled = false;
-			Transform t = Instantiate(level0prefab as Transform);
+			Instantiate(level0prefab);
 		}
 	}
 
@@ -226,7 +226,7 @@ public class Tutorial1Script : MonoBehaviour {
 					0,
 					-20
 				);
-				Transform t = Instantiate(level1prefab as Transform);
+				Transform t = Instantiate(level1prefab) as Transform;
 				// One unit nearer the camera than the dark screen, so the prompt draws in front of
 				// the overlay.
 				t.position = new Vector3(p.x + direction.x, p.y + direction.y, darkScreen.transform.position.z - 1);
@@ -248,21 +248,21 @@ public class Tutorial1Script : MonoBehaviour {
 
 	//level 2
 	void NoticeWaveBar() {
-		Transform t = Instantiate(level2prefab as Transform);
+		Transform t = Instantiate(level2prefab) as Transform;
 		darkScreen.GetComponent<SpriteRenderer>().enabled = true;
 		t.position = new Vector3(0, 0, darkScreen.transform.position.z - 1);
 		Time.timeScale = 0;
 	}
 
 	void ReloadBird() {
-		Transform t = Instantiate(level6prefab as Transform);
+		Transform t = Instantiate(level6prefab) as Transform;
 		darkScreen.GetComponent<SpriteRenderer>().enabled = true;
 		t.position = new Vector3(0, 0, darkScreen.transform.position.z - 1);
 		Time.timeScale = 0;
 	}
 
 	void ProtectForest() {
-		Transform t = Instantiate(level3prefab as Transform);
+		Transform t = Instantiate(level3prefab) as Transform;
 		darkScreen.GetComponent<SpriteRenderer>().enabled = true;
 		t.position = new Vector3(0, 0, darkScreen.transform.position.z - 1);
 		Time.timeScale = 0;
@@ -285,7 +285,7 @@ public class Tutorial1Script : MonoBehaviour {
 				0,
 				-20
 			);
-			Transform t = Instantiate(level4prefab as Transform);
+			Transform t = Instantiate(level4prefab) as Transform;
 			t.position = new Vector3(p.x + direction.x, p.y + direction.y, darkScreen.transform.position.z - 1);
 			darkScreen.GetComponent<SpriteRenderer>().enabled = true;
 			feather.transform.position = new Vector3(
@@ -309,7 +309,7 @@ public class Tutorial1Script : MonoBehaviour {
 					-20
 				);
 				darkScreen.GetComponent<SpriteRenderer>().enabled = true;
-				Transform t = Instantiate(level5prefab as Transform);
+				Transform t = Instantiate(level5prefab) as Transform;
 				t.position = new Vector3(6.5f, -2.5f, darkScreen.transform.position.z - 1);
 				Time.timeScale = 0;
 				isActive = true;
@@ -328,7 +328,7 @@ public class Tutorial1Script : MonoBehaviour {
 				-20
 			);
 			darkScreen.GetComponent<SpriteRenderer>().enabled = true;
-			Transform t = Instantiate(level7prefab as Transform);
+			Transform t = Instantiate(level7prefab) as Transform;
 			t.position = new Vector3(3f, -2.5f, darkScreen.transform.position.z - 1);
 			Time.timeScale = 0;
 			isActive = true;
