@@ -6,9 +6,9 @@ public class ChainScript : MonoBehaviour {
 	private bool shocked = false;
 	private GameObject mutantToBeShocked;
 
-	private float time0 = 0.1f;
-	private float time2 = 0.5f;
-	private double time1;
+	private float lingerTime = 0.1f;
+	private float reachTimeout = 0.5f;
+	private double shockTime;
 	private int bounce;
 	public int damage;
 
@@ -30,7 +30,7 @@ public class ChainScript : MonoBehaviour {
 			if (dist <= transform.GetChild(0).renderer.bounds.size.x || dist <= transform.GetChild(0).renderer.bounds.size.y) {
 				// Shock status and damage go to the mutant's parent, which holds StatusScript and
 				// HealthScript.
-				mutantToBeShocked.transform.parent.GetComponent<StatusScript>().applyShock(time1, bounce);
+				mutantToBeShocked.transform.parent.GetComponent<StatusScript>().applyShock(shockTime, bounce);
 				mutantToBeShocked.transform.parent.GetComponent<HealthScript>().hp -= damage;
 				beginCounting = true;
 				shocked = false;
@@ -42,8 +42,8 @@ public class ChainScript : MonoBehaviour {
 
 		// After a hit, or if the target vanished, the bolt lingers 0.1 s before being destroyed.
 		if (beginCounting || (shocked && mutantToBeShocked == null)) {
-			time0 -= Time.deltaTime;
-			if (time0 <= 0) {
+			lingerTime -= Time.deltaTime;
+			if (lingerTime <= 0) {
 				Destroy(gameObject);
 			}
 		}
@@ -53,8 +53,8 @@ public class ChainScript : MonoBehaviour {
 
 		// A bolt that has not reached its target within 0.5 s is removed anyway.
 		if (shocked) {
-			time2 -= Time.deltaTime;
-			if (time2 <= 0) {
+			reachTimeout -= Time.deltaTime;
+			if (reachTimeout <= 0) {
 				Destroy(gameObject);
 			}
 		}
@@ -63,16 +63,16 @@ public class ChainScript : MonoBehaviour {
 	public void Shock(Vector2 direction, GameObject mutant, double time, int bounce, int damage) {
 		dir = direction;
 		this.mutantToBeShocked = mutant;
-		this.time1 = time;
+		this.shockTime = time;
 		this.bounce = bounce;
 		this.damage = damage;
 		shocked = true;
-		Vector3 scale = transform.localEulerAngles;
+		Vector3 angle = transform.localEulerAngles;
 		float y = direction.y - transform.position.y;
 		float x = direction.x - transform.position.x;
 		// Rotates the bolt about z to point at the target; Atan2 of y then x gives the angle, e.g.
 		// (1,1) gives 45 degrees.
-		scale.z = Mathf.Atan2(y, x) * Mathf.Rad2Deg;
-		transform.localEulerAngles = scale;
+		angle.z = Mathf.Atan2(y, x) * Mathf.Rad2Deg;
+		transform.localEulerAngles = angle;
 	}
 }

@@ -28,7 +28,7 @@ public class FeatherScript : MonoBehaviour {
 				Transform temp = Instantiate(uncollectedFeather) as Transform;
 				MovementScript movement = temp.GetComponent<MovementScript>();
 				temp.position = transform.position;
-				Vector2 direction = transform.position;
+				Vector2 position = transform.position;
 				Vector2 targetPosition;
 				if(element=="F") {
 					targetPosition = fireButton.transform.position;
@@ -41,7 +41,7 @@ public class FeatherScript : MonoBehaviour {
 				}
 				// The direction is the raw offset, not normalised, so its length equals the
 				// distance to the button.
-				movement.direction = targetPosition-direction;
+				movement.direction = targetPosition-position;
 				Destroy(gameObject);
 			}
 		}

@@ -21,16 +21,16 @@ public class LaserLineScript : MonoBehaviour
 		source.y += 0.2f;
 		source.z -= 10;
 		
-		// sauce is pushed past the target by half the source-to-target offset: source x 0 and
+		// lineEnd is pushed past the target by half the source-to-target offset: source x 0 and
 		// target x 4 end the line at x 6.
-		Vector3 sauce  = target.transform.position;
-		sauce.z -= 10;
+		Vector3 lineEnd  = target.transform.position;
+		lineEnd.z -= 10;
 		
-		float x = sauce.x - source.x;
-		float y = sauce.y - source.y;
+		float x = lineEnd.x - source.x;
+		float y = lineEnd.y - source.y;
 		
-		sauce.x += (x / 2f);
-		sauce.y += (y / 2f);
+		lineEnd.x += (x / 2f);
+		lineEnd.y += (y / 2f);
 		
 		Vector3 shootPos = source;
 		shootPos.x -= 0.2f;
@@ -40,7 +40,7 @@ public class LaserLineScript : MonoBehaviour
 		shootChild.transform.position = shootPos;
 		
 		lineRenderer.SetPosition (0, source);
-		lineRenderer.SetPosition (1, sauce);
+		lineRenderer.SetPosition (1, lineEnd);
 	}
 	
 	// Update is called once per frame
@@ -63,14 +63,14 @@ public class LaserLineScript : MonoBehaviour
 				source.y += 0.2f;
 				source.z -= 10;
 				
-				Vector3 sauce = target.transform.position;
-				sauce.z -= 10;
+				Vector3 lineEnd = target.transform.position;
+				lineEnd.z -= 10;
 				
-				float x = sauce.x - source.x;
-				float y = sauce.y - source.y;
+				float x = lineEnd.x - source.x;
+				float y = lineEnd.y - source.y;
 				
-				sauce.x += (x / 2f);
-				sauce.y += (y / 2f);
+				lineEnd.x += (x / 2f);
+				lineEnd.y += (y / 2f);
 				
 				Vector3 shootPos = source;
 				shootPos.x -= 0.2f;
@@ -80,10 +80,10 @@ public class LaserLineScript : MonoBehaviour
 				shootChild.transform.position = shootPos;
 				
 				lineRenderer.SetPosition (0, source);
-				lineRenderer.SetPosition (1, sauce);
+				lineRenderer.SetPosition (1, lineEnd);
 				
 				Vector2 s = source;
-				Vector2 t = sauce;
+				Vector2 t = lineEnd;
 				
 				Vector2 dir = (t - s).normalized;
 				// The linecast covers the extended segment, so colliders just beyond the target

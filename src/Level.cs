@@ -79,9 +79,9 @@ public class Level : MonoBehaviour {
 		// Start() caches scene objects by absolute path; renaming or moving any of them in the
 		// hierarchy makes these lookups fail.
 		dark = GameObject.Find("/Level/3 - Foreground 2/Panel").transform.FindChild("dark").gameObject;
-		GameObject leveltext2 = GameObject.Find("/Level/3 - Foreground 2/pause_1/text");
+		GameObject levelText = GameObject.Find("/Level/3 - Foreground 2/pause_1/text");
 		if(!isEndless)
-			leveltext2.GetComponent<TextMesh>().text = "level "+(((level-1)/10)+1)+"-"+(((level-1)%10)+1);
+			levelText.GetComponent<TextMesh>().text = "level "+(((level-1)/10)+1)+"-"+(((level-1)%10)+1);
 	}
 	
 	// Update is called once per frame

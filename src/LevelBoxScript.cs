@@ -40,9 +40,9 @@ public class LevelBoxScript : MonoBehaviour {
 		
 		// Flat level index, ten levels per stage: stage 2 level 3 gives 13, the index used by
 		// PlayerDataScript arrays.
-		int level2 = (stage - 1) * 10 + level;
+		int levelIndex = (stage - 1) * 10 + level;
 		// Levels past 20 stay locked here even when unlocked in saved data.
-		if (PlayerDataScript.level[level2] == true && level2 <= 20)
+		if (PlayerDataScript.level[levelIndex] == true && levelIndex <= 20)
 		{
 			darkTransform.gameObject.SetActive(false);
 			startButtonTransform.gameObject.SetActive(true);
@@ -56,7 +56,7 @@ public class LevelBoxScript : MonoBehaviour {
 			int bintang = 0;
 			for(int i = 0; i < 3; i++)
 			{
-				if(PlayerDataScript.star[level2, i] == true)
+				if(PlayerDataScript.star[levelIndex, i] == true)
 				{
 					bintang++;
 				}

@@ -69,32 +69,32 @@ public class MutantScript : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D collider)
 	{		
-		ShotScript s1 = collider.gameObject.GetComponent<ShotScript>();
-        if (s1 != null)
+		ShotScript shot = collider.gameObject.GetComponent<ShotScript>();
+        if (shot != null)
         {
             // The shot is removed on first contact so it can damage only one mutant.
-            Destroy(s1.gameObject);
+            Destroy(shot.gameObject);
             
-			GetComponent<HealthScript>().hp -= s1.damage;
+			GetComponent<HealthScript>().hp -= shot.damage;
 			
 			StatusScript statuss = GetComponent<StatusScript>();
-			if(s1.effect == "burn"){
-                statuss.applyBurn(s1.time, 0.5f); 
+			if(shot.effect == "burn"){
+                statuss.applyBurn(shot.time, 0.5f); 
 			}
-			else if(s1.effect == "froze"){
-                statuss.applyFroze(s1.time, 0.5f); 
+			else if(shot.effect == "froze"){
+                statuss.applyFroze(shot.time, 0.5f); 
 			}
-			else if(s1.effect == "shock"){
-				statuss.applyShock(s1.time, 2);
+			else if(shot.effect == "shock"){
+				statuss.applyShock(shot.time, 2);
 			}
-			else if(s1.effect == "steam"){
-                statuss.applySteam(s1.time, 1f, 0.5f); 
+			else if(shot.effect == "steam"){
+                statuss.applySteam(shot.time, 1f, 0.5f); 
 			}
-			else if(s1.effect == "poison"){
-                statuss.applyPoison(s1.time, 0.5f); 
+			else if(shot.effect == "poison"){
+                statuss.applyPoison(shot.time, 0.5f); 
 			}
-			else if(s1.effect == "magma"){
-                statuss.applyMagma(s1.time, 1f); 
+			else if(shot.effect == "magma"){
+                statuss.applyMagma(shot.time, 1f); 
 			}
             else
             {
