@@ -97,7 +97,7 @@ public class PlayerDataScript : MonoBehaviour {
         string strBoolStar = PlayerPrefs.GetString("star");
 
         // Stars are stored three per level in order: index 7 is level 2, star 1.
-        for (int i = 0 ; i <= 152 ; i++ )
+        for (int i = 0 ; i < 3 * NLEVEL + 3 ; i++ )
         {
             int x = i / 3;
             int y = i % 3;
